@@ -3832,9 +3832,9 @@ namespace ECP
             //行番号を描画する
             TextRenderer.DrawText(e.Graphics,
                 (e.RowIndex + 1).ToString(),
-                e.InheritedRowStyle.Font,
+                dgv.Font,
                 rect,
-                e.InheritedRowStyle.ForeColor,
+                dgv.ForeColor,
                 TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
 
