@@ -4793,7 +4793,6 @@ namespace ECP
             this.Column2.HeaderText = "Count";
             this.Column2.MaxInputLength = 8;
             this.Column2.Name = "Column2";
-            this.Column2.ReadOnly = true;
             this.Column2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Column2.Width = 130;
             // 
@@ -4806,7 +4805,6 @@ namespace ECP
             this.Column3.HeaderText = "Speed";
             this.Column3.MaxInputLength = 5;
             this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
             this.Column3.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Column3.Width = 70;
             // 
