@@ -2546,6 +2546,7 @@ namespace ECP
 
                 _prorgramReset = false;
                 _currentProgramNo = 0;
+                _programOperationState = 0;
 
                 if(_rmPort != null)
                 {

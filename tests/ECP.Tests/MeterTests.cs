@@ -73,5 +73,27 @@ namespace ECP.Tests
                 Assert.Empty(d.Dialogs);
             }
         }
+
+        [Fact]
+        public void FreshRunAfterMeterDisconnectStartsAtStepOne()
+        {
+            using (Driver d = new Driver())
+            {
+                ConnectBoth(d, 20);
+                d.FreshLogPath();
+                d.Click("LhOperationStartButton");
+                d.WaitFor(() => int.Parse(d.Text("LhReadCountTextBox")) > 10, "step 1 to run");
+                d.Click("LhOperationStopButton");
+                d.Click("RmDisconnectButton");
+
+                string log = d.FreshLogPath();
+                d.Click("LhOperationStartButton");
+                string[] lines = d.CsvLines(log, 3);
+
+                Assert.EndsWith(",100,60,,,,,,,,", lines[1]);
+                Assert.EndsWith(",200,90,,,,,,,,", lines[2]);
+                Assert.Empty(d.Dialogs);
+            }
+        }
     }
 }
