@@ -45,8 +45,8 @@ namespace ECP.Tests
                 d.Click("LhOperationStartButton");
                 string[] lines = d.CsvLines(log, 3);
                 Assert.Equal("earlier run", lines[0]);
-                Assert.EndsWith(",100,60,,,,,,,,", lines[1]);
-                Assert.EndsWith(",200,90,,,,,,,,", lines[2]);
+                Assert.EndsWith(MachineTests.Step(d, 0), lines[1]);
+                Assert.EndsWith(MachineTests.Step(d, 1), lines[2]);
                 Assert.Equal(2, d.Dialogs.Count);
             }
         }

@@ -140,7 +140,7 @@ namespace ECP.Tests
             }
         }
 
-        static string Step(Driver d, int row)
+        internal static string Step(Driver d, int row)
         {
             DataGridViewRow step = d.Get<DataGridView>("LhProgramDataGridView").Rows[row];
             return "," + step.Cells[0].Value + "," + step.Cells[1].Value + ",,,,,,,,";
