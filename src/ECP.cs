@@ -2547,6 +2547,7 @@ namespace ECP
                 _prorgramReset = false;
                 _currentProgramNo = 0;
                 _programOperationState = 0;
+                beforeCount = "0";
 
                 if(_rmPort != null)
                 {
