@@ -939,6 +939,7 @@ namespace ECP
             SpeedValueLabel.Visible = false;
 
             LhProgramDataGridView.ReadOnly = true;
+            LhProgramDataGridView.CancelEdit();
             LhProgramDataGridView.AllowUserToAddRows = false;
             LhProgramDataGridView.AllowUserToDeleteRows = false;
 
@@ -1081,6 +1082,7 @@ namespace ECP
             LhOperationStateManualRadioButton.Enabled = false;
             LhOperationStateAutoRadioButton.Enabled = false;
             LhProgramDataGridView.ReadOnly = true;
+            LhProgramDataGridView.CancelEdit();
             LhProgramDataGridView.AllowUserToAddRows = false;
             LhProgramDataGridView.AllowUserToDeleteRows = false;
 
@@ -3733,8 +3735,8 @@ namespace ECP
             DataGridViewCellValidatingEventArgs e)
         {
 
-            // An untouched new-entry row always passes, so leaving it does not trigger errors.
-            if (e.RowIndex == dgv.NewRowIndex && !dgv.IsCurrentCellDirty)
+            // An empty new-entry row always passes, so leaving it does not trigger errors.
+            if (e.RowIndex == dgv.NewRowIndex && e.FormattedValue.ToString() == "")
             {
                 return true;
             }

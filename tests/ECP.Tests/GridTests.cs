@@ -43,10 +43,50 @@ namespace ECP.Tests
                 Assert.Equal("100", grid[0, 0].Value);
                 Assert.Equal("60", grid[1, 0].Value);
 
+                Assert.Equal("Invalid set value", Edit(d, 0, 3, "50"));
+                Assert.Equal(4, grid.RowCount);
+
                 Assert.Equal("", Edit(d, 0, 3, "400"));
                 Assert.Equal("", Edit(d, 1, 3, "90"));
                 Assert.Equal(5, grid.RowCount);
                 Assert.Equal("400", grid[0, 3].Value);
+                Assert.Empty(d.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void StepAddedInTheNewEntryRowStaysForTheNextRun()
+        {
+            using (Driver d = new Driver())
+            {
+                d.StartMachine();
+                DataGridView grid = d.Get<DataGridView>("LhProgramDataGridView");
+                while (grid.RowCount > 2)
+                {
+                    grid.Rows.RemoveAt(1);
+                }
+                d.Connect("DMLHB");
+                Assert.Equal("", Edit(d, 0, 1, "200"));
+                Assert.Equal("", Edit(d, 1, 1, "90"));
+                // Enter leaves the current cell in the new-entry row.
+                grid.CurrentCell = grid[1, 2];
+                d.Get<RadioButton>("LhOperationStateAutoRadioButton").PerformClick();
+
+                string first = d.FreshLogPath();
+                d.Click("LhOperationStartButton");
+                d.CsvLines(first, 3);
+                Assert.Equal("200", grid[0, 1].Value);
+                Assert.Equal(3, grid.RowCount);
+
+                // The DR11MR machine counts from 0, so both steps run again; step 1's count is the
+                // one the first run last held as the previous step's.
+                d.Click("LhDisconnectButton");
+                d.Connect("DR11MR");
+                d.WaitFor(() => d.Text("LhWriteSpeedSPTextBox") == "120", "the DR11MR machine's first read");
+                string second = d.FreshLogPath();
+                d.Click("LhOperationStartButton");
+                string[] lines = d.CsvLines(second, 3);
+                Assert.EndsWith(MachineTests.Step(d, 1), lines[2]);
                 Assert.Empty(d.Dialogs);
             }
         }
