@@ -60,12 +60,9 @@ namespace ECP.Tests
             using (Driver d = new Driver())
             {
                 d.StartMachine();
-                DataGridView grid = d.Get<DataGridView>("LhProgramDataGridView");
-                while (grid.RowCount > 2)
-                {
-                    grid.Rows.RemoveAt(1);
-                }
+                MachineTests.KeepSteps(d, 1);
                 d.Connect("DMLHB");
+                DataGridView grid = d.Get<DataGridView>("LhProgramDataGridView");
                 Assert.Equal("", Edit(d, 0, 1, "200"));
                 Assert.Equal("", Edit(d, 1, 1, "90"));
                 // Enter leaves the current cell in the new-entry row.

@@ -29,7 +29,7 @@ namespace ECP.Tests
             using (Driver d = new Driver())
             {
                 d.StartMachine();
-                MachineTests.TwoSteps(d);
+                MachineTests.KeepSteps(d, 2);
                 d.Connect("DMLHB");
                 d.Get<RadioButton>("LhOperationStateAutoRadioButton").PerformClick();
                 string log = d.FreshLogPath();

@@ -129,14 +129,14 @@ namespace ECP.Tests
         }
 
         /// <summary>
-        /// Leaves the first two steps of the shipped program in the grid.
+        /// Leaves the first steps of the shipped program in the grid, as many as count.
         /// </summary>
-        internal static void TwoSteps(Driver d)
+        internal static void KeepSteps(Driver d, int count)
         {
             DataGridView grid = d.Get<DataGridView>("LhProgramDataGridView");
-            while (grid.RowCount > 3)
+            while (grid.RowCount > count + 1)
             {
-                grid.Rows.RemoveAt(2);
+                grid.Rows.RemoveAt(count);
             }
         }
 
@@ -156,7 +156,7 @@ namespace ECP.Tests
             using (Driver d = new Driver())
             {
                 d.StartMachine();
-                TwoSteps(d);
+                KeepSteps(d, 2);
                 d.Connect(model);
                 d.Get<RadioButton>("LhOperationStateAutoRadioButton").PerformClick();
                 string log = d.FreshLogPath();
@@ -178,7 +178,7 @@ namespace ECP.Tests
             using (Driver d = new Driver())
             {
                 d.StartMachine(20);
-                TwoSteps(d);
+                KeepSteps(d, 2);
                 d.Connect("DMLHB");
                 d.Get<RadioButton>("LhOperationStateAutoRadioButton").PerformClick();
                 string first = d.FreshLogPath();

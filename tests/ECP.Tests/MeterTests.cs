@@ -41,7 +41,7 @@ namespace ECP.Tests
         {
             d.StartMeter();
             d.StartMachine(tickMilliseconds);
-            MachineTests.TwoSteps(d);
+            MachineTests.KeepSteps(d, 2);
             d.Click("RmConnectButton");
             d.Connect("DMLHB");
             Assert.True(d.Get<RadioButton>("LhOperationStateAutoRadioButton").Checked);
