@@ -11,13 +11,13 @@ namespace ECP
     class Module
     {
         //비동기식 처리를 위해 선언
-        private static ManualResetEvent _mre;
+        private ManualResetEvent _mre;
 
         //접속 시도하는 메서드
         //접속 시도가 끝나면 ConnectCallback함수 호출
         public TcpClient Connect(ConnectionObject cntObj)
         {
-            // Static, so overlapping Connect calls on any instance share one event.
+            // One event per instance, so a Connect on another instance does not set it.
             _mre = new ManualResetEvent(false);
             _mre.Reset();
 
@@ -25,13 +25,15 @@ namespace ECP
 
             try
             {
-                client.BeginConnect(cntObj.IpAdd, cntObj.Port, new AsyncCallback(ConnectCallback), client);
+                IAsyncResult result = client.BeginConnect(cntObj.IpAdd, cntObj.Port, new AsyncCallback(ConnectCallback), client);
                 // Timeout is in seconds; a value of 5 waits 5000 ms. On expiry a 10060 timeout
-                // error is raised and the unconnected client is still returned.
+                // error is raised, and a refused or unreachable host raises its error at
+                // EndConnect; either way the unconnected client is still returned.
                 if (!_mre.WaitOne(cntObj.Timeout * 1000))
                 {
                     throw new SocketException(10060);
                 }
+                client.EndConnect(result);
             }
             catch (SocketException ie)
             {
@@ -72,11 +74,12 @@ namespace ECP
                     tcpObject.Stm.FlushAsync();
                     tcpObject.Stm.Write(byteOrder, 0, byteOrder.GetLength(0));
                 }
-                catch (System.Exception)
+                catch (System.Exception exception)
                 {
-                    // Any send failure closes the stream, so later writes on this object see
-                    // CanWrite as false.
+                    // Any send failure is shown and closes the stream, so later writes on this
+                    // object see CanWrite as false.
                     tcpObject.Stm.Close();
+                    MessageBox.Show(exception.Message);
                 }
             }
         }
@@ -95,13 +98,12 @@ namespace ECP
                     return rtnValue = "Read Error";
                 }
 
-                // Sized one byte past Available, so the last byte may be a zero the stream never
-                // sent; its hex pair is still appended to the result.
-                byte[] readByte = new byte[tcpObject.Client.Available + 1];
-                tcpObject.Stm.Read(readByte, 0, readByte.GetLength(0));
+                // Only the bytes that the stream returned are turned into hex pairs.
+                byte[] readByte = new byte[tcpObject.Client.Available];
+                int size = tcpObject.Stm.Read(readByte, 0, readByte.GetLength(0));
                 string[] str = new string[readByte.Length];
 
-                string hexStr = BitConverter.ToString(readByte).Replace("-", string.Empty);
+                string hexStr = BitConverter.ToString(readByte, 0, size).Replace("-", string.Empty);
 
                 int i = 0;
 
