@@ -1841,6 +1841,7 @@ namespace ECP
                 catch (Exception exception)
                 {
                     LhSendDataTimer.Enabled = false;
+                    ProgramOperationTimer.Enabled = false;
                     _lhReadWriteState = 0;
 
                     if (exception is ObjectDisposedException ||
@@ -1881,6 +1882,7 @@ namespace ECP
                 catch (Exception exception)
                 {
                     LhSendDataTimer.Enabled = false;
+                    ProgramOperationTimer.Enabled = false;
                     _lhReadWriteState = 0;
 
                     if (exception is ObjectDisposedException ||
@@ -1955,6 +1957,7 @@ namespace ECP
                     catch (Exception exception)
                     {
                         LhSendDataTimer.Enabled = false;
+                        ProgramOperationTimer.Enabled = false;
                         _lhReadWriteState = 0;
 
                         if (exception is ObjectDisposedException ||
@@ -2601,8 +2604,8 @@ namespace ECP
         string beforeCount = "0";
 
         /// <summary>
-        /// Program state machine, stepped every 300 ms. Several states block the UI thread in
-        /// polling loops until the device reports the expected value.
+        /// Program state machine, stepped every 300 ms. Several states poll the device in loops on
+        /// the UI thread; a read with no reply ends the tick, and the next tick asks again.
         /// </summary>
         private void ProgramOperationTimer_Tick(object sender, EventArgs e)
         {
@@ -2760,11 +2763,14 @@ namespace ECP
 
                             // Polls until the device's speed set value equals the written one. If
                             // the old count or a different speed comes back, the state returns to
-                            // 0 so the step is written again.
+                            // 0 so the step is written again. A read with no reply ends the tick,
+                            // and the next tick asks again.
                             do
                             {
-                                ReadWriteLh(readOrder, ref readData);
-                                ReadWriteLh(readSpeedOrder, ref readSpeedData);
+                                if (!ReadWriteLh(readOrder, ref readData) || !ReadWriteLh(readSpeedOrder, ref readSpeedData))
+                                {
+                                    return;
+                                }
 
                                 if (readData != null && readSpeedData != null)
                                 {
@@ -2817,10 +2823,13 @@ namespace ECP
                             int readSpeed = 0;
 
                             // RAL2 reply: count at 6 to 13 and 5-digit speed at 14. Only replies
-                            // 21 characters long are parsed.
+                            // 21 characters long are parsed. A read with no reply ends the tick.
                             do
                             {
-                                ReadWriteLh(order, ref serverData);
+                                if (!ReadWriteLh(order, ref serverData))
+                                {
+                                    return;
+                                }
 
                                 if (serverData != null)
                                 {
@@ -3041,10 +3050,15 @@ namespace ECP
                             int readState = 0;   //反映前の値
 
                             // Loops until bits 1:0 read 10 (stopped). If they read 01 (still
-                            // running), the state goes back to 2 to wait again.
+                            // running), the state goes back to 2 to wait again. A read with no
+                            // reply, or any other status, ends the tick, and the next tick asks
+                            // again.
                             do
                             {
-                                ReadWriteLh(order, ref data);
+                                if (!ReadWriteLh(order, ref data))
+                                {
+                                    return;
+                                }
 
                                 if (data != null)
                                 {
@@ -3060,6 +3074,11 @@ namespace ECP
                                         {
                                             _programOperationState = 2;
                                             break;
+                                        }
+
+                                        if (readState != 10)
+                                        {
+                                            return;
                                         }
 
                                         count++;
@@ -3085,13 +3104,17 @@ namespace ECP
                             string order = "#RALL#";
                             string serverData = "";
 
-                            // Starts at 9 so the loop keeps polling until a valid reply with state
-                            // 0 arrives.
+                            // Starts at 9 so the loop keeps polling until a valid reply arrives. A
+                            // read with no reply, or a state other than 0, ends the tick, and the
+                            // next tick asks again.
                             int readState = 9;   //反映前の値
 
                             do
                             {
-                                ReadWriteLh(order, ref serverData);
+                                if (!ReadWriteLh(order, ref serverData))
+                                {
+                                    return;
+                                }
 
                                 if (serverData != null)
                                 {
@@ -3107,6 +3130,10 @@ namespace ECP
                                                 break;
                                             }
 
+                                            if (readState != 0)
+                                            {
+                                                return;
+                                            }
 
                                             count++;
                                         }
@@ -3116,6 +3143,11 @@ namespace ECP
                                         if (serverData.Length == 19)
                                         {
                                             readState = Convert.ToInt32(serverData.Substring(5, 1));
+
+                                            if (readState != 0)
+                                            {
+                                                return;
+                                            }
 
                                             count++;
                                         }
@@ -3248,11 +3280,14 @@ namespace ECP
 
                             // Exits when the live count equals the written target, or when bits
                             // 1:0 read 01 (running). If it reads 10 (stopped), the state goes back
-                            // to 50 to restart.
+                            // to 50 to restart. A read with no reply, or any other status, ends the
+                            // tick, and the next tick asks again.
                             do
                             {
-                                ReadWriteLh(VOLP, ref serverVOLPData);
-                                ReadWriteLh(VCOP, ref serverVCOPData);
+                                if (!ReadWriteLh(VOLP, ref serverVOLPData) || !ReadWriteLh(VCOP, ref serverVCOPData))
+                                {
+                                    return;
+                                }
 
                                 if (serverVOLPData != null && serverVCOPData != null)
                                 {
@@ -3274,6 +3309,11 @@ namespace ECP
                                         {
                                             _programOperationState = 50;
                                             break;
+                                        }
+
+                                        if (VOLPreadState != 1)
+                                        {
+                                            return;
                                         }
                                     }
                                 }
@@ -3299,9 +3339,14 @@ namespace ECP
 
                             int readState = 9;   //反映前の値
 
+                            // A read with no reply, or a DR11MR state other than 0 or 1, ends the
+                            // tick, and the next tick asks again.
                             do
                             {
-                                ReadWriteLh(order, ref serverData);
+                                if (!ReadWriteLh(order, ref serverData))
+                                {
+                                    return;
+                                }
 
                                 if (serverData != null)
                                 {
@@ -3325,6 +3370,10 @@ namespace ECP
                                                 break;
                                             }
 
+                                            if (readState != 1)
+                                            {
+                                                return;
+                                            }
 
                                             count++;
                                         }

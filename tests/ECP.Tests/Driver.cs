@@ -31,6 +31,8 @@ namespace ECP.Tests
         readonly List<Process> _processes = new List<Process>();
         readonly List<string> _logs = new List<string>();
         readonly System.Windows.Forms.Timer _dialogTimer = new System.Windows.Forms.Timer();
+        Process _machine;
+        System.Threading.Timer _resume;
 
         public Driver()
         {
@@ -113,9 +115,38 @@ namespace ECP.Tests
         /// <summary>Starts the machine stand-in on the "ETM IpAddress" setting.</summary>
         public void StartMachine(int tickMilliseconds = 5)
         {
-            Process machine = Start("mono", Quote(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineStub.exe"))
+            _machine = Start("mono", Quote(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineStub.exe"))
                 + " " + Setting("ETM IpAddress") + " " + tickMilliseconds);
-            Assert.Equal("listening", machine.StandardOutput.ReadLine());
+            Assert.Equal("listening", _machine.StandardOutput.ReadLine());
+        }
+
+        /// <summary>
+        /// Freezes the machine stand-in, so that it takes commands but answers none, until
+        /// ResumeMachine or, at the latest, the given seconds: a form that hangs on it then
+        /// fails its test instead of hanging it.
+        /// </summary>
+        public void PauseMachine(int seconds)
+        {
+            Signal("STOP");
+            _resume = new System.Threading.Timer(state => Signal("CONT"), null, seconds * 1000, Timeout.Infinite);
+        }
+
+        public void ResumeMachine()
+        {
+            _resume.Dispose();
+            Signal("CONT");
+        }
+
+        void Signal(string signal)
+        {
+            Process.Start("kill", "-" + signal + " " + _machine.Id).WaitForExit();
+        }
+
+        /// <summary>Ends the machine stand-in, so that the form's link to it drops.</summary>
+        public void StopMachine()
+        {
+            _machine.Kill();
+            _machine.WaitForExit();
         }
 
         /// <summary>Starts socat with the meter stand-in on the "RM3545 Port" setting.</summary>
@@ -197,6 +228,10 @@ namespace ECP.Tests
             Form.Close();
             Form.Dispose();
             _dialogTimer.Dispose();
+            if (_resume != null)
+            {
+                _resume.Dispose();
+            }
             _logs.ForEach(File.Delete);
 
             // The machine stand-in ends when its stdin closes; socat is ended, and the meter

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -169,6 +170,74 @@ namespace ECP.Tests
                 Assert.EndsWith(Step(d, 1), lines[2]);
                 Assert.Equal(3, lines.Length);
                 Assert.Empty(d.Dialogs);
+            }
+        }
+
+        /// <summary>
+        /// The form goes on answering while the program waits in the given state for a silent
+        /// machine, and the state holds until the machine answers.
+        /// </summary>
+        static void AssertWaitsWithoutFreezing(Driver d, string state)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            d.WaitFor(() => d.Text("textBox1") == state, "program state " + state);
+            d.Pump(1000);
+            Assert.Equal(state, d.Text("textBox1"));
+            Assert.True(watch.Elapsed.TotalSeconds < 8, "the form froze while the machine was silent");
+        }
+
+        /// <summary>
+        /// Starts an automatic one-step run on a DR11MR machine that has just gone silent;
+        /// returns the log path.
+        /// </summary>
+        static string StartOnASilentMachine(Driver d)
+        {
+            d.StartMachine();
+            KeepSteps(d, 1);
+            d.Connect("DR11MR");
+            d.Get<RadioButton>("LhOperationStateAutoRadioButton").PerformClick();
+            string log = d.FreshLogPath();
+            d.PauseMachine(15);
+            d.Click("LhOperationStartButton");
+            return log;
+        }
+
+        [Fact]
+        public void AutomaticRunWaitsOutASilentMachine()
+        {
+            using (Driver d = new Driver())
+            {
+                // Silent while the written step is checked (state 5), then from the step's count
+                // on, while the stop is checked (33).
+                string log = StartOnASilentMachine(d);
+                AssertWaitsWithoutFreezing(d, "5");
+                d.ResumeMachine();
+                string count = (string)d.Get<DataGridView>("LhProgramDataGridView")[0, 0].Value;
+                d.WaitFor(() => d.Text("LhReadCountTextBox") == count, "the step's count");
+                d.PauseMachine(15);
+                AssertWaitsWithoutFreezing(d, "33");
+                d.ResumeMachine();
+
+                string[] lines = d.CsvLines(log, 2);
+                Assert.EndsWith(Step(d, 0), lines[1]);
+                Assert.Empty(d.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void DroppedLinkShowsOneErrorAndHaltsTheRun()
+        {
+            using (Driver d = new Driver())
+            {
+                StartOnASilentMachine(d);
+                d.WaitFor(() => d.Text("textBox1") == "5", "the written step to be checked");
+                d.StopMachine();
+                d.WaitFor(() => d.Dialogs.Count > 0, "the connection error");
+                d.Pump(2000);
+
+                Assert.StartsWith("Endurance Tesing Machine connection error", Assert.Single(d.Dialogs));
+                d.Click("LhOperationStopButton");
+                Assert.True(d.Get<Button>("LhOperationStartButton").Visible);
             }
         }
 
