@@ -675,13 +675,13 @@ namespace ECP
             int rmDataBit = 8;
             StopBits rmSBit = StopBits.One;
 
-            // Parsed but not applied to the port. A non-numeric entry still throws here, before
-            // the port opens.
+            // Seconds to wait for a reply. A non-numeric entry throws here, before the port opens.
             int rmTimeOut = Convert.ToInt32(RmTimeOutTextBox.Text);
 
-            // Fixed at 9600 baud, 8 data bits, no parity, 1 stop bit. Only the port name comes
-            // from the form.
+            // Fixed at 9600 baud, 8 data bits, no parity, 1 stop bit. Only the port name and the
+            // read time-out come from the form.
             _rmPort = new SerialPort(rmPortName, rmBaudRate, rmParity, rmDataBit, rmSBit);
+            _rmPort.ReadTimeout = rmTimeOut * 1000;
             _rmPort.Open();
         }
 

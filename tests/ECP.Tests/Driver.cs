@@ -149,13 +149,17 @@ namespace ECP.Tests
             _machine.WaitForExit();
         }
 
-        /// <summary>Starts socat with the meter stand-in on the "RM3545 Port" setting.</summary>
-        public void StartMeter()
+        /// <summary>
+        /// Starts socat with the meter stand-in on the "RM3545 Port" setting. A silent meter takes
+        /// what is sent and answers nothing; it hangs up after 20 s without traffic, so that a
+        /// form that waits on it for ever fails its test instead of hanging it.
+        /// </summary>
+        public void StartMeter(bool silent = false)
         {
             string link = Setting("RM3545 Port");
             File.Delete(link);
-            Start("socat", "pty,link=" + link + ",raw,echo=0 \"EXEC:mono "
-                + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeterStub.exe") + "\"");
+            string meter = "\"EXEC:mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MeterStub.exe") + "\"";
+            Start("socat", (silent ? "-T 20 " : "") + "pty,link=" + link + ",raw,echo=0 " + (silent ? "STDIO" : meter));
             WaitFor(() => File.Exists(link), "the meter's serial link");
         }
 
@@ -239,7 +243,7 @@ namespace ECP.Tests
             foreach (Process process in _processes)
             {
                 process.StandardInput.Close();
-                if (process.StartInfo.FileName == "socat" || !process.WaitForExit(5000))
+                if (!process.HasExited && (process.StartInfo.FileName == "socat" || !process.WaitForExit(5000)))
                 {
                     process.Kill();
                     process.WaitForExit();

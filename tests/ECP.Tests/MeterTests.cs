@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,6 +35,24 @@ namespace ECP.Tests
                 Assert.Empty(d.Dialogs);
             }
         }
+
+        [Fact]
+        public void TestEndsWithAnErrorWhenTheMeterDoesNotAnswer()
+        {
+            using (Driver d = new Driver())
+            {
+                d.StartMeter(true);
+                d.Click("RmConnectButton");
+                Stopwatch watch = Stopwatch.StartNew();
+                d.Click("RmTestOperationButton");
+
+                Assert.True(watch.Elapsed.TotalSeconds < int.Parse(Driver.Setting("RM3545 TimeOut")) + 5,
+                    "TEST waited longer than the meter's time-out");
+                Assert.StartsWith("The resistance meter connection error", Assert.Single(d.Dialogs));
+                Assert.True(d.Get<Button>("RmTestOperationButton").Enabled);
+            }
+        }
+
             /// <summary>
         /// Connects the meter, then the machine (which selects Automatic), with two steps.
         /// </summary>
