@@ -3800,8 +3800,8 @@ namespace ECP
 
                 if (e.RowIndex != 0)
                 {
-                    // The row above must have a value, or ToString on null throws.
-                    string lastValue = dgv.Rows[e.RowIndex - 1].Cells[e.ColumnIndex].Value.ToString();
+                    // An empty count in the row above converts to 0.
+                    object lastValue = dgv.Rows[e.RowIndex - 1].Cells[e.ColumnIndex].Value;
 
                     if (returnValue == "")
                     {

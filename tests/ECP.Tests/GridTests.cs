@@ -50,6 +50,11 @@ namespace ECP.Tests
                 Assert.Equal("", Edit(d, 1, 3, "90"));
                 Assert.Equal(5, grid.RowCount);
                 Assert.Equal("400", grid[0, 3].Value);
+
+                // A step with only its speed leaves the count below it nothing to be above but 0.
+                Assert.Equal("", Edit(d, 1, 4, "90"));
+                Assert.Equal("", Edit(d, 0, 5, "500"));
+                Assert.Equal("500", grid[0, 5].Value);
                 Assert.Empty(d.Dialogs);
             }
         }
