@@ -482,6 +482,10 @@ namespace ECP
             {
                 MessageBox.Show(exception.Message + "\nFailed to connect to Endurance Tesing Machine.\nCheck the power and the LAN connection.",
                     "Endurance Tesing Machine connection error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (_tc != null)
+                {
+                    _tc.Close();
+                }
                 _tc = null;
                 return;
             }
@@ -2504,6 +2508,7 @@ namespace ECP
             {
                 if (!CheckProgramData())
                 {
+                    ReleaseCsvFile();
                     return;
                 }
 
@@ -3667,7 +3672,7 @@ namespace ECP
             }
 
             _rmOperationState = 0;
-            ActiveControl = null;
+            this.Invoke((MethodInvoker)delegate { ActiveControl = null; });
 
         }
 
